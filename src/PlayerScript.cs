@@ -62,6 +62,10 @@ public class PlayerScript : MonoBehaviour
         {
             rb.velocity = new Vector2 (playerDirection.x*playerSpeed, playerDirection.y*playerSpeed); 
         }
+        else
+        {
+            rb.velocity = Vector2.zero; //a frozen player stands still instead of sliding on
+        }
     }
 
     private void OnTriggerEnter2D(Collider2D other)
