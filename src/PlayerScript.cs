@@ -147,7 +147,7 @@ public class PlayerScript : MonoBehaviour
 
     /// <summary>
     /// This stores the entered text as the player's name. Step 5 of the beginning dialogue reads
-    /// it, and step 4 uses it to decide whether the name box stays shown.
+    /// it, and step 4 uses it to decide whether the name box stays shown and space moves on.
     /// </summary>
     public void ReadNameInput(string name)
     {
@@ -160,8 +160,8 @@ public class PlayerScript : MonoBehaviour
         {
 
             // The space check runs before the step is read, so a press takes effect in the same
-            // frame.
-            if (Input.GetKeyDown("space")) //allows player to proceed with conversation frame by frame
+            // frame. On the name step it waits until a name is given.
+            if (Input.GetKeyDown("space") && (stepInBeginningTalk!=4 || playerName!="")) //allows player to proceed with conversation frame by frame
             {
                 stepInBeginningTalk+=1;
             }

@@ -53,6 +53,8 @@ public class JobTests
         Assert.Equal(talking + " | computer: Hey there! I’m Panandroid.", Play(scene, "e"));
         string choose = talking + " | computer: Aha! You don’t remember? Well then I guess you get to choose.";
         Assert.Equal(choose + " | name box", Play(scene, "space", "space", "space", "", "name "));
+        //space on the name step waits for a name
+        Assert.Equal(choose + " | name box", Play(scene, "space"));
         Assert.Equal(choose, Play(scene, "name Ada"));
         Assert.Equal(talking + " | player: Well I guess you can call me Ada from now on!", Play(scene, "space"));
         Assert.Equal(talking, Play(scene, "space", "space", "space"));
