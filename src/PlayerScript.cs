@@ -88,12 +88,12 @@ public class PlayerScript : MonoBehaviour
     }
 
     /// <summary>
-    /// mode is whether the player is inside the computer's trigger range. Outside it the icon is
+    /// inRange is whether the player is inside the computer's trigger range. Outside it the icon is
     /// hidden and no key is read.
     /// </summary>
-    private void ToggleInteractMenu(bool mode)
+    private void ToggleInteractMenu(bool inRange)
     {
-        if (mode)
+        if (inRange)
         {
             // While not talking and in range, this runs every frame, keeping the icon visible and
             // the computer asleep.
