@@ -78,12 +78,10 @@ public class PlayerScript : MonoBehaviour
     }
     private void OnTriggerExit2D(Collider2D other)
     {
+        //checks to see if player is outside the specified collider range of the computer
+        if (other.tag == "ComputerRange")
         {
-            //checks to see if player is outside the specified collider range of the computer
-            if (other.tag == "ComputerRange")
-            {
-                inComputerRange = false;
-            }
+            inComputerRange = false;
         }
     }
 
